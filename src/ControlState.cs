@@ -1,0 +1,15 @@
+using UnityEngine;
+/// <summary>
+/// Stages of a touch state machine for character and camera control.
+/// </summary>
+[System.Serializable]
+public enum ControlState {
+	
+	WaitingForFirstTouch = 0,
+	WaitingForSecondTouch = 1,
+	MovingCharacter = 2,
+	WaitingForMovement = 3,
+	ZoomingCamera = 4,
+	RotatingCamera = 5,
+	WaitingForNoFingers = 6,
+}

@@ -1,0 +1,7 @@
+[System.Serializable]
+public class FootballDetector : UnityEngine.MonoBehaviour {
+    public void Start() {
+    }
+    public void OnTriggerEnter(UnityEngine.Collider col) {
+    }
+}
