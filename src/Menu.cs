@@ -38,17 +38,17 @@ public class Menu : UnityEngine.MonoBehaviour {
         UnityEngine.Application.LoadLevel(1);
     }
     /// <summary>
-    /// Volume 0 is also saved under the "volume" key so it persists between sessions.
+    /// Volume 0 is also saved under the "sound" key that the music and click sounds read.
     /// </summary>
     public void SoundON() {
         UnityEngine.AudioListener.volume = 0f;
-        UnityEngine.PlayerPrefs.SetInt("volume", 0);
+        UnityEngine.PlayerPrefs.SetInt("sound", 0);
     }
     /// <summary>
-    /// Saves 1 under the same "volume" key.
+    /// Saves 1 under the same "sound" key.
     /// </summary>
     public void SoundOFF() {
         UnityEngine.AudioListener.volume = 1f;
-        UnityEngine.PlayerPrefs.SetInt("volume", 1);
+        UnityEngine.PlayerPrefs.SetInt("sound", 1);
     }
 }

@@ -153,9 +153,17 @@ public class goal_keeper : MonoBehaviour
 			}
 		case goalkeeper.rght_longup:
 			{
-				// Returns without changing state, so the keeper stays here until outside code
-				// resets it.
-				return;
+				// Like the other dives, back to idle 0.5 s after the clip has ended.
+				if (!animation.IsPlaying("gk_long_right_catch"))
+				{
+					wait_time += Time.deltaTime;
+					if (wait_time > 0.5f)
+					{
+						goalkeeperstate = goalkeeper.idle;
+						wait_time = 0;
+					}
+				}
+				break;
 			}
 		case goalkeeper.central_lowcatch:
 			{
