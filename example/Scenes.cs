@@ -38,7 +38,12 @@ public static class Scenes
 				case "aim": Input.mousePosition = Point(rest(1)); break;
 				case "press": Input.fire1Down = true; break;
 				case "release": Input.fire1Up = true; break;
-				case "click": Run("aim " + rest(1)); Run("press"); Run("release"); return;
+				case "click":
+					Input.mousePosition = Point(rest(1));
+					Frames(1);
+					Run("press");
+					Run("release");
+					return;
 				case "touch":
 					var phase = words[1] == "began" ? TouchPhase.Began : TouchPhase.Ended;
 					var at = Point(rest(2));

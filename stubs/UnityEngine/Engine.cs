@@ -133,9 +133,12 @@ namespace UnityEngine
 		static void Mouse()
 		{
 			var now = Live<GUITexture>().LastOrDefault(g => g.HitTest(Input.mousePosition))?.gameObject;
-			var ray = Camera.main ? Camera.main.ScreenPointToRay(Input.mousePosition) : default;
-			if (now == null && Camera.main && Physics.Raycast(ray.origin, ray.direction, out var hit))
-				now = hit.collider.gameObject;
+			var camera = Camera.main;
+			if (now == null && camera)
+			{
+				var ray = camera.ScreenPointToRay(Input.mousePosition);
+				if (Physics.Raycast(ray.origin, ray.direction, out var hit)) now = hit.collider.gameObject;
+			}
 			if (now != under)
 			{
 				if (under) Call(under, "OnMouseExit", null);
@@ -176,7 +179,7 @@ namespace UnityEngine
 		static void Guard(Action action)
 		{
 			try { action(); }
-			catch (TargetInvocationException e) { Say("error: " + e.InnerException); }
+			catch (Exception e) { Say("error: " + e.GetBaseException().Message); }
 		}
 	}
 

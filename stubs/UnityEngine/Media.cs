@@ -21,7 +21,7 @@ namespace UnityEngine
 		public float time;
 		public WrapMode wrapMode;
 		internal bool playing;
-		public float normalizedTime { get => time / length; set => time = value * length; }
+		public float normalizedTime => time / length;
 	}
 
 	/// <summary>One state a clip name, made on first use; a clip that does not loop stops at its end.</summary>

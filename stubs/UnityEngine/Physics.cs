@@ -115,6 +115,7 @@ namespace UnityEngine
 					Engine.Call(body.gameObject, "OnCollisionEnter", new Collision { gameObject = c.gameObject });
 					break;
 				}
+				// A body that a handler moved stays where it was put.
 				if (body.transform.position.Equals(from)) body.transform.position = from + move * end;
 				var at = body.transform.position;
 				body.touching.RemoveWhere(c => !(Enter(at, Vector3.zero, c.transform.position, c.size / 2 + half, out _) && c.gameObject.live));
