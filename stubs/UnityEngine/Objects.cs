@@ -11,8 +11,8 @@ namespace UnityEngine
 		public string name;
 		internal bool destroyed;
 
-		/// <summary>False for null and for a destroyed object, as the engine's objects test.</summary>
-		public static implicit operator bool(Object o) => o != null && !o.destroyed;
+		/// <summary>False for null and for a destroyed object or a component of one, as the engine's objects test.</summary>
+		public static implicit operator bool(Object o) => o != null && !(o is Component c ? c.gameObject.destroyed : o.destroyed);
 
 		/// <summary>Copies a scene object and its components to a point.</summary>
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
