@@ -27,8 +27,8 @@ public class centermedium : MonoBehaviour {
 	 		// zero.
 	 		if(angle>90 && angle<270)
 			{		
-		        // The keeper state is not checked here, only that the ball isn't kinematic.
-		        if(other.gameObject.rigidbody.velocity.magnitude>5 && other.gameObject.rigidbody.isKinematic==false)
+		        // The keeper must be idle, as in the other zones, and the ball not kinematic.
+		        if(other.gameObject.rigidbody.velocity.magnitude>5 && other.gameObject.rigidbody.isKinematic==false && goal_keeper.goalkeeperstate==goalkeeper.idle)
 				{
 		        goal_keeper.goalkeeperstate=goalkeeper.central_lowcatch;
 				GoalKeeper.animation.Play("gk_central_catch");

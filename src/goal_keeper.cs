@@ -16,6 +16,7 @@ public enum goalkeeper {
 	lft_up = 10,
 	lft_down = 11,
 	rght_longup = 12,
+	lft_longup = 13,
 }
  
 [System.Serializable]
@@ -155,6 +156,19 @@ public class goal_keeper : MonoBehaviour
 			{
 				// Like the other dives, back to idle 0.5 s after the clip has ended.
 				if (!animation.IsPlaying("gk_long_right_catch"))
+				{
+					wait_time += Time.deltaTime;
+					if (wait_time > 0.5f)
+					{
+						goalkeeperstate = goalkeeper.idle;
+						wait_time = 0;
+					}
+				}
+				break;
+			}
+		case goalkeeper.lft_longup:
+			{
+				if (!animation.IsPlaying("long_left_catch"))
 				{
 					wait_time += Time.deltaTime;
 					if (wait_time > 0.5f)

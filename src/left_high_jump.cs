@@ -25,10 +25,12 @@ public class left_high_jump : MonoBehaviour {
 				
 	 		if(angle>90 && angle<270)
 			{		
-		        // Without braces the if guards only this Play call, and this zone leaves the
-		        // keeper state unchanged.
 		        if(other.gameObject.rigidbody.velocity.magnitude>5 && goal_keeper.goalkeeperstate==goalkeeper.idle)
+				{
+				// Leaving idle keeps the keeper's Update from fading back to idle during the dive.
+				goal_keeper.goalkeeperstate=goalkeeper.lft_longup;
 				GoalKeeper.animation.Play("long_left_catch");
+				}
 			}
 		}
 	}

@@ -168,7 +168,7 @@ public class throwball : UnityEngine.MonoBehaviour {
                 }
                 if (example != null) UnityEngine.Object.Destroy(example);
             }
-        }
+        } else if (UnityEngine.Input.GetButtonUp("Fire1") && example != null) UnityEngine.Object.Destroy(example);
         if (is_reset_timer_start) {
             timers_for_reset_position += UnityEngine.Time.deltaTime;
             if (!(timers_for_reset_position <= 4)) resetball();
@@ -290,6 +290,8 @@ public class throwball : UnityEngine.MonoBehaviour {
         float seconds = countdown % 60;
         string timeText = string.Format("{0:00}:{1:00}", minutes, seconds);
         time_text.text = timeText;
+        // Time up ends the game here while the ball waits; a throw in flight ends it at its reset.
+        if (!is_reset_timer_start) Gameover();
     }
     /// <summary>
     /// There are three fixed spots: 1 in the centre, 2 at x −13.18 and 3 at x 13.18. Each has a

@@ -78,14 +78,13 @@ public class GameTests : Host
 	}
 
 	[Fact]
-	public void TimedClockCountsDownAndAResetAfterTimeUpEndsTheGame()
+	public void TimedClockCountsDownAndEndsTheGameAtTimeUp()
 	{
 		var start = Start(1, Play + "wait 15", game_status.TimeBase);
 		Assert.Contains("show: time", start);
 		Assert.Contains("text: time = 00:45", start);
 		Assert.DoesNotContain("hide: btn next", start);
-		Assert.Contains("text: time = 00:00", Do("wait 46"));
-		Assert.Contains("text: result = Time up - Score 000", Do("click btn next"));
+		Assert.Contains("text: time = 00:00\nshow: panel\nhide: resume\ntext: result = Time up - Score 000", Do("wait 46"));
 	}
 
 	[Fact]
@@ -172,11 +171,14 @@ public class GameTests : Host
 	}
 
 	[Fact]
-	public void KeeperDivesAgainAfterALongRightDive()
+	public void KeeperHoldsEachLongDiveAndDivesAgainAfterIt()
 	{
 		var longDive = Start(1, Play + "send soccer_ball position_change 3;" + Shot("target_insider"));
 		Assert.Contains("animation: keeper gk_long_right_catch", longDive);
-		Assert.Contains("animation: keeper rght_up", Do("send soccer_ball position_change 1;" + Shot("target_insider")));
+		var leftDive = Do("send soccer_ball position_change 2;aim soccer_ball;press;aim left_high_jump;release;wait 0.6");
+		Assert.Contains("animation: keeper long_left_catch", leftDive);
+		Assert.DoesNotContain("animation: keeper idle", leftDive);
+		Assert.Contains("animation: keeper rght_up", Do("wait 5;send soccer_ball position_change 1;" + Shot("target_insider")));
 	}
 
 	[Fact]
