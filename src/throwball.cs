@@ -166,9 +166,9 @@ public class throwball : UnityEngine.MonoBehaviour {
                     is_reset_timer_start = true;
                     is_football_throw = true;
                 }
-                if (example != null) UnityEngine.Object.Destroy(example);
             }
-        } else if (UnityEngine.Input.GetButtonUp("Fire1") && example != null) UnityEngine.Object.Destroy(example);
+        }
+        if (UnityEngine.Input.GetButtonUp("Fire1") && example != null) UnityEngine.Object.Destroy(example);
         if (is_reset_timer_start) {
             timers_for_reset_position += UnityEngine.Time.deltaTime;
             if (!(timers_for_reset_position <= 4)) resetball();
