@@ -3,7 +3,7 @@ public class find_curve_on_device : UnityEngine.MonoBehaviour {
     [System.NonSerialized]
     public static bool is_move_in_curve;
     private float xMx;
-    private float xdowm;
+    private float xdown;
     private float xup;
     private float x;
     private float temp;

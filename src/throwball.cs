@@ -11,7 +11,7 @@ public class throwball : UnityEngine.MonoBehaviour {
     private float xMn;
     private float xup;
     private bool is_move_right;
-    private UnityEngine.GameObject example;
+    private UnityEngine.GameObject particlemouse_clone;
     private bool is_left_swipe;
     private bool is_right_swipe;
     private bool is_reset_timer_start;
@@ -145,8 +145,8 @@ public class throwball : UnityEngine.MonoBehaviour {
         UnityEngine.Ray mouseRay = UnityEngine.Camera.main.ScreenPointToRay(UnityEngine.Input.mousePosition);
         // A press or release counts only when the mouse ray hits a collider.
         if (UnityEngine.Physics.Raycast(mouseRay.origin, mouseRay.direction, out hit)) {
-            if (touchonfootball.islaunch_ball && UnityEngine.Input.GetButtonDown("Fire1")) example = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(particlemouse, hit.point, UnityEngine.Quaternion.identity);
-            if (example != null) example.transform.position = hit.point;
+            if (touchonfootball.islaunch_ball && UnityEngine.Input.GetButtonDown("Fire1")) particlemouse_clone = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(particlemouse, hit.point, UnityEngine.Quaternion.identity);
+            if (particlemouse_clone != null) particlemouse_clone.transform.position = hit.point;
             if (UnityEngine.Input.GetButtonUp("Fire1")) {
                 if (touchonfootball.islaunch_ball) {
                     // Each launch spends a ball in Chance and Player2, and the texture then shows
@@ -168,7 +168,7 @@ public class throwball : UnityEngine.MonoBehaviour {
                 }
             }
         }
-        if (UnityEngine.Input.GetButtonUp("Fire1") && example != null) UnityEngine.Object.Destroy(example);
+        if (UnityEngine.Input.GetButtonUp("Fire1") && particlemouse_clone != null) UnityEngine.Object.Destroy(particlemouse_clone);
         if (is_reset_timer_start) {
             timers_for_reset_position += UnityEngine.Time.deltaTime;
             if (!(timers_for_reset_position <= 4)) resetball();
