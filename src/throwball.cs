@@ -101,25 +101,24 @@ public class throwball : UnityEngine.MonoBehaviour {
         total_score = 0;
     }
     public void score_bar_set() {
-        game_status status = GameStatus;
-        if (status == game_status.Target) UnityEngine.GameObject.Find("btn next").SendMessage("setnextbtn"); else if (status == game_status.Chance) {
+        if (GameStatus == game_status.Target) UnityEngine.GameObject.Find("btn next").SendMessage("setnextbtn"); else if (GameStatus == game_status.Chance) {
             UnityEngine.GameObject.Find("btn next").SendMessage("setnextbtn");
             total_balls = 5;
             ball_gui.active = true;
             // ball_texture2d is indexed by the ball count, so it needs entries 0 through 5.
             if (total_balls >= 0) ball_gui.texture = ball_texture2d[total_balls]; else UnityEngine.Debug.Log("game over game over");
-        } else if (status == game_status.TimeBase) {
+        } else if (GameStatus == game_status.TimeBase) {
             time_texture.active = true;
             time_text.active = true;
             time_text.text = "1:00";
-        } else if (status == game_status.Player2) {
+        } else if (GameStatus == game_status.Player2) {
             UnityEngine.GameObject.Find("btn next").SendMessage("setnextbtn");
             total_balls = 5;
             ball_gui.active = true;
             // The ball texture is changed here only on player 2's turn.
             if (GameStatus == game_status.Player2 && !is_player_1_turn) ball_gui.texture = ball_texture2d[total_balls];
             player_gui.active = true;
-        } else if (status == game_status.Practic) UnityEngine.GameObject.Find("btn next").SendMessage("setnextbtn");
+        } else if (GameStatus == game_status.Practic) UnityEngine.GameObject.Find("btn next").SendMessage("setnextbtn");
     }
     public void Update() {
         // The curve is a sideways impulse applied every frame for just over 0.5 s, so the total
@@ -192,8 +191,7 @@ public class throwball : UnityEngine.MonoBehaviour {
         is_football_throw = false;
     }
     public void reset_position() {
-        game_status status = GameStatus;
-        if (status == game_status.Target) {
+        if (GameStatus == game_status.Target) {
             // The counter starts at 1 and is pre-incremented. Resets 1–2 use spot 1, resets 3–5
             // spot 2 and resets 6–8 spot 3. The 9th reset wraps to spot 1, and after that each
             // spot gets three resets.
@@ -202,10 +200,10 @@ public class throwball : UnityEngine.MonoBehaviour {
                 reset_position_value = 1;
                 position_change(1);
             }
-        } else if (status == game_status.Chance) position_change(UnityEngine.Random.Range(1, 3000) % 3 + 1); else if (status == game_status.TimeBase) position_change(UnityEngine.Random.Range(1, 3000) % 3 + 1); else if (status == game_status.Player2) {
+        } else if (GameStatus == game_status.Chance) position_change(UnityEngine.Random.Range(1, 3000) % 3 + 1); else if (GameStatus == game_status.TimeBase) position_change(UnityEngine.Random.Range(1, 3000) % 3 + 1); else if (GameStatus == game_status.Player2) {
             position_change(1);
             player2sceneplaymode();
-        } else if (status == game_status.Practic) {
+        } else if (GameStatus == game_status.Practic) {
             reset_position_value++;
             print("reset_position_value  = " + reset_position_value);
             // tempno changes only when the counter is a multiple of 3, so a spot holds for three
@@ -240,11 +238,10 @@ public class throwball : UnityEngine.MonoBehaviour {
     }
     public void gamesceneset() {
         if (!is_game_over) {
-            game_status status = GameStatus;
-            if (status == game_status.Target) return;
-            if (status == game_status.Chance) {
+            if (GameStatus == game_status.Target) return;
+            if (GameStatus == game_status.Chance) {
                 if (total_balls >= 0) ball_gui.texture = ball_texture2d[total_balls]; else UnityEngine.Debug.Log("game over game over");
-            } else if (status == game_status.TimeBase) countdowntimer(); else if (status == game_status.Player2) {
+            } else if (GameStatus == game_status.TimeBase) countdowntimer(); else if (GameStatus == game_status.Player2) {
                 if (GameStatus == game_status.Player2 && !is_player_1_turn) ball_gui.texture = ball_texture2d[total_balls];
             }
         }
@@ -255,23 +252,22 @@ public class throwball : UnityEngine.MonoBehaviour {
     /// </summary>
     public void Gameover() {
         if (!is_gameover) {
-            game_status status = GameStatus;
-            if (status == game_status.Target) {
+            if (GameStatus == game_status.Target) {
                 if (!(remaining_width > 0)) {
                     UnityEngine.GameObject.Find("gameover").SendMessage("gameoverf", 1);
                     is_gameover = true;
                 }
-            } else if (status == game_status.Chance) {
+            } else if (GameStatus == game_status.Chance) {
                 if (total_balls <= 0) {
                     UnityEngine.GameObject.Find("gameover").SendMessage("gameoverf", 2);
                     is_gameover = true;
                 }
-            } else if (status == game_status.TimeBase) {
+            } else if (GameStatus == game_status.TimeBase) {
                 if (!(countdown > 0)) {
                     is_gameover = true;
                     UnityEngine.GameObject.Find("gameover").SendMessage("gameoverf", 3);
                 }
-            } else if (status == game_status.Player2) {
+            } else if (GameStatus == game_status.Player2) {
                 // Player2 ends only after player 2's turn. The result is 0 if player 1 wins, 1 if
                 // player 2 wins and 2 for a tie.
                 if (total_balls <= 0 && !is_player_1_turn) {
@@ -288,8 +284,7 @@ public class throwball : UnityEngine.MonoBehaviour {
         if (!(countdown < 1)) countdown = 60 - timers; else countdown = 0;
         float minutes = UnityEngine.Mathf.Floor(countdown / 60);
         float seconds = countdown % 60;
-        string timeText = string.Format("{0:00}:{1:00}", minutes, seconds);
-        time_text.text = timeText;
+        time_text.text = string.Format("{0:00}:{1:00}", minutes, seconds);
         // Time up ends the game here while the ball waits; a throw in flight ends it at its reset.
         if (!is_reset_timer_start) Gameover();
     }
