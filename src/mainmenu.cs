@@ -161,7 +161,7 @@ public class mainmenu : MonoBehaviour
 	{
 		// Every game-mode button slides all mode buttons and the speaker button out before the
 		// scene change.
-		if ((((btnsType == btns.Target || btnsType == btns.Chance) || btnsType == btns.Timed) || btnsType == btns.Player2) || btnsType == btns.Practis)
+		if (btnsType == btns.Target || btnsType == btns.Chance || btnsType == btns.Timed || btnsType == btns.Player2 || btnsType == btns.Practis)
 		{
 			GameObject.Find("mainmenu/btn_target").animation.Play("out_target");
 			GameObject.Find("mainmenu/btn_chance").animation.Play("out_chance");

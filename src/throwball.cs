@@ -126,7 +126,7 @@ public class throwball : UnityEngine.MonoBehaviour {
         if (is_move_in_curve && is_move_right) {
             transform.rigidbody.AddRelativeForce(UnityEngine.Vector3.right * 10f, UnityEngine.ForceMode.Impulse);
             timer += UnityEngine.Time.deltaTime;
-            if (!(timer <= 0.5f)) {
+            if (timer > 0.5f) {
                 is_move_in_curve = false;
                 timer = 0;
             }
@@ -134,7 +134,7 @@ public class throwball : UnityEngine.MonoBehaviour {
         if (is_move_in_curve && !is_move_right) {
             transform.rigidbody.AddRelativeForce(UnityEngine.Vector3.left * 10f, UnityEngine.ForceMode.Impulse);
             timer += UnityEngine.Time.deltaTime;
-            if (!(timer <= 0.5f)) {
+            if (timer > 0.5f) {
                 is_move_in_curve = false;
                 timer = 0;
             }
@@ -158,7 +158,7 @@ public class throwball : UnityEngine.MonoBehaviour {
                     // player 2's throws use up the five balls.
                     if (GameStatus == game_status.Player2 && is_player_1_turn && total_balls < 5) total_balls++;
                     // In Target, each throw costs a tenth of the bar: 200 / 10 = 20 width.
-                    if (GameStatus == game_status.Target && !(remaining_width < 0)) remaining_width -= total_width / 10;
+                    if (GameStatus == game_status.Target && remaining_width >= 0) remaining_width -= total_width / 10;
                     getposition();
                     touchonfootball.islaunch_ball = false;
                     // Starts the 4 s wait before resetball.
@@ -170,7 +170,7 @@ public class throwball : UnityEngine.MonoBehaviour {
         if (UnityEngine.Input.GetButtonUp("Fire1") && particlemouse_clone != null) UnityEngine.Object.Destroy(particlemouse_clone);
         if (is_reset_timer_start) {
             timers_for_reset_position += UnityEngine.Time.deltaTime;
-            if (!(timers_for_reset_position <= 4)) resetball();
+            if (timers_for_reset_position > 4) resetball();
         }
         gamesceneset();
         // The Android back key returns to level 0.
@@ -253,7 +253,7 @@ public class throwball : UnityEngine.MonoBehaviour {
     public void Gameover() {
         if (!is_gameover) {
             if (GameStatus == game_status.Target) {
-                if (!(remaining_width > 0)) {
+                if (remaining_width <= 0) {
                     UnityEngine.GameObject.Find("gameover").SendMessage("gameoverf", 1);
                     is_gameover = true;
                 }
@@ -263,7 +263,7 @@ public class throwball : UnityEngine.MonoBehaviour {
                     is_gameover = true;
                 }
             } else if (GameStatus == game_status.TimeBase) {
-                if (!(countdown > 0)) {
+                if (countdown <= 0) {
                     is_gameover = true;
                     UnityEngine.GameObject.Find("gameover").SendMessage("gameoverf", 3);
                 }
@@ -281,7 +281,7 @@ public class throwball : UnityEngine.MonoBehaviour {
         timers += UnityEngine.Time.deltaTime;
         // Counts down from 60 s, and once under 1 it is pinned at 0. For example, after 15 s the
         // countdown is 45 and shows as "00:45".
-        if (!(countdown < 1)) countdown = 60 - timers; else countdown = 0;
+        if (countdown >= 1) countdown = 60 - timers; else countdown = 0;
         float minutes = UnityEngine.Mathf.Floor(countdown / 60);
         float seconds = countdown % 60;
         time_text.text = string.Format("{0:00}:{1:00}", minutes, seconds);
@@ -378,7 +378,7 @@ public class throwball : UnityEngine.MonoBehaviour {
     /// stays 20 down.
     /// </summary>
     public void set_power_bar(float values) {
-        if (is_football_throw && GameStatus == game_status.Target && !(remaining_width < 0)) {
+        if (is_football_throw && GameStatus == game_status.Target && remaining_width >= 0) {
             remaining_width = remaining_width + total_width / 10 - total_width / values;
             is_football_throw = false;
         }
