@@ -116,7 +116,7 @@ public class throwball : UnityEngine.MonoBehaviour {
             total_balls = 5;
             ball_gui.active = true;
             // The ball texture is changed here only on player 2's turn.
-            if (GameStatus == game_status.Player2 && !is_player_1_turn) ball_gui.texture = ball_texture2d[total_balls];
+            if (!is_player_1_turn) ball_gui.texture = ball_texture2d[total_balls];
             player_gui.active = true;
         } else if (GameStatus == game_status.Practic) UnityEngine.GameObject.Find("btn next").SendMessage("setnextbtn");
     }
@@ -242,7 +242,7 @@ public class throwball : UnityEngine.MonoBehaviour {
             if (GameStatus == game_status.Chance) {
                 if (total_balls >= 0) ball_gui.texture = ball_texture2d[total_balls]; else UnityEngine.Debug.Log("game over game over");
             } else if (GameStatus == game_status.TimeBase) countdowntimer(); else if (GameStatus == game_status.Player2) {
-                if (GameStatus == game_status.Player2 && !is_player_1_turn) ball_gui.texture = ball_texture2d[total_balls];
+                if (!is_player_1_turn) ball_gui.texture = ball_texture2d[total_balls];
             }
         }
     }
